@@ -213,14 +213,14 @@ namespace ArticleSubmitter
             int Rank = -1;
             // Current position in SourceArray. Every path through the loop, including both skips,
             // increments it exactly once, which keeps Rank aligned with the caller's indexes.
-            int WhileEnd = 0;
+            int Position = 0;
 
             foreach (String StrScr in SourceArray)
             {
                 // An empty entry keeps a score of 0 and can never be chosen.
                 if (StrScr == String.Empty)
                 {
-                    WhileEnd++;
+                    Position++;
                     continue;
                 }
                 
@@ -229,7 +229,7 @@ namespace ArticleSubmitter
                 // is still counted.
                 if (mcol.Count == 0)
                 {
-                    WhileEnd++;
+                    Position++;
                     continue;
                 }
                 //NOTE:どっちを採用するか迷ったけど
@@ -248,15 +248,15 @@ namespace ArticleSubmitter
                     if (s.Score > TopScore)
                     {
                         TopScore = s.Score;
-                        FloatArray[WhileEnd] = s.Score;
-                        StrArray[WhileEnd] = StrScr;
+                        FloatArray[Position] = s.Score;
+                        StrArray[Position] = StrScr;
                         // Records the position of the source entry, not of the keyword, so the
                         // caller learns which field matched.
-                        Rank = WhileEnd;
-                        CutStrArray[WhileEnd] = mtchScr.Groups[0].Value;
+                        Rank = Position;
+                        CutStrArray[Position] = mtchScr.Groups[0].Value;
                     }
                 }
-                WhileEnd++;
+                Position++;
             }
 
             // Example: with three names where the second is the first to reach a top score of 0.9,
@@ -287,22 +287,22 @@ namespace ArticleSubmitter
             String[] StrArray = new String[SourceArray.Count];
             String[] CutStrArray = new String[SourceArray.Count];
             int Rank = -1;
-            int WhileEnd = 0;
+            int Position = 0;
 
-            // A field with an empty Name is skipped but still advances WhileEnd, so the result
+            // A field with an empty Name is skipped but still advances Position, so the result
             // matches the field's place in SourceArray.
             foreach (FormField StrScr in SourceArray)
             {
                 if (StrScr.Name == String.Empty)
                 {
-                    WhileEnd++;
+                    Position++;
                     continue;
                 }
 
                 MatchCollection mcol = WebClientUtilities.MatchAlphaNumericSpaceUnderscore(StrScr.Name);
                 if (mcol.Count == 0)
                 {
-                    WhileEnd++;
+                    Position++;
                     continue;
                 }
                 //NOTE:どっちを採用するか迷ったけど
@@ -320,13 +320,13 @@ namespace ArticleSubmitter
                     if (s.Score > TopScore)
                     {
                         TopScore = s.Score;
-                        FloatArray[WhileEnd] = s.Score;
-                        StrArray[WhileEnd] = StrScr.Name;
-                        Rank = WhileEnd;
-                        CutStrArray[WhileEnd] = mtchScr.Groups[0].Value;
+                        FloatArray[Position] = s.Score;
+                        StrArray[Position] = StrScr.Name;
+                        Rank = Position;
+                        CutStrArray[Position] = mtchScr.Groups[0].Value;
                     }
                 }
-                WhileEnd++;
+                Position++;
             }
 
             // Example: for fields named "", "email" and "name", the empty first field is skipped.
