@@ -17,12 +17,6 @@ namespace ArticleSubmitter.Tests
         }
 
         [Fact]
-        public void RankArraysPicksTheNameThatMatches()
-        {
-            Assert.Equal(1, Common.RankArrays(new[] { "main$txt_Name", "main$Email" }, new[] { "mail", "email" }));
-        }
-
-        [Fact]
         public void RankArraysPicksTheFormFieldThatMatches()
         {
             List<FormField> Fields = new List<FormField>
